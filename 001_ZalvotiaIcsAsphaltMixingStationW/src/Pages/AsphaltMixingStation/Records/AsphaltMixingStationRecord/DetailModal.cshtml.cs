@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace Zalvotia.Ics.AsphaltMixingStation.Web.Pages.AsphaltMixingStation.Records.AsphaltMixingStationRecord;
 
-public class DetailModalModel : AsphaltMixingStationPageModel
+public partial class DetailModalModel : AsphaltMixingStationPageModel
 {
     [HiddenInput]
     [BindProperty(SupportsGet = true)]
@@ -35,6 +35,8 @@ public class DetailModalModel : AsphaltMixingStationPageModel
     {
         var hm = await _service.GetAsync(Id).ConfigureAwait(false);
         RecordData = hm;
+        // Must follow the record lookup, since the unit's id comes from the loaded record.
+        AsphaltMixingStation = await _asphaltMixingStationAppService.GetAsync(RecordData.ClientId);
         var result = await _detailService.GetAllListAsync(Id).ConfigureAwait(false);
         DetailList = result;
     }

@@ -1,0 +1,7 @@
+using Volo.Abp.Modularity;
+
+namespace Zalvotia.Ics.AsphaltMixingStation.Web;
+
+public class AsphaltMixingStationWebSharedModule : AbpModule
+{
+}

@@ -1,6 +1,8 @@
 // Stand-ins for ABP's ASP.NET Core MVC packages (Volo.Abp.AspNetCore, .Mvc, .Mvc.UI, .Mvc.UI.Theme.Shared,
 // .Mvc.UI.Widgets, .VirtualFileSystem), which no registry here serves. They hand on to ASP.NET Core MVC.
 using System.Reflection;
+using System.Text.Encodings.Web;
+using System.Text.Unicode;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -12,6 +14,7 @@ using Microsoft.Extensions.DependencyInjection.Extensions;
 using Microsoft.Extensions.FileProviders;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Options;
+using Microsoft.Extensions.WebEncoders;
 using Volo.Abp;
 using Volo.Abp.AspNetCore.Mvc.Localization;
 using Volo.Abp.AspNetCore.Mvc.UI.Bundling;
@@ -36,6 +39,7 @@ namespace Volo.Abp.AspNetCore.Mvc.UI.Theme.Shared
             services.AddSingleton<IStringLocalizerFactory, JsonStringLocalizerFactory>();
             services.AddTransient(typeof(IStringLocalizer<>), typeof(StringLocalizer<>));
             services.AddObjectAccessor<IApplicationBuilder>();
+            services.Configure<WebEncoderOptions>(options => options.TextEncoderSettings = new TextEncoderSettings(UnicodeRanges.All));
             var resources = services.ExecutePreConfiguredActions<AbpMvcDataAnnotationsLocalizationOptions>().AssemblyResources;
             var mvcBuilder = services.AddMvc().AddDataAnnotationsLocalization(options =>
                 options.DataAnnotationLocalizerProvider = (type, factory) => factory.Create(resources.GetValueOrDefault(type.Assembly, type)));

@@ -128,7 +128,6 @@ namespace Volo.Abp.AspNetCore.Mvc.UI.Bootstrap.TagHelpers.Form
             var value = property.Model switch
             {
                 DateTime time => time.ToString("yyyy-MM-ddTHH:mm"),
-                bool => "true",
                 var other => Convert.ToString(other, CultureInfo.InvariantCulture)
             };
             if (attributes.OfType<HiddenInputAttribute>().Any())
@@ -167,7 +166,7 @@ namespace Volo.Abp.AspNetCore.Mvc.UI.Bootstrap.TagHelpers.Form
             else
             {
                 var inputType = type == typeof(bool) ? "checkbox" : type == typeof(DateTime) ? "datetime-local" : type == typeof(double) || type == typeof(int) ? "number" : "text";
-                field = AbpDynamicFormTagHelper.Input(inputType, name, value);
+                field = AbpDynamicFormTagHelper.Input(inputType, name, inputType == "checkbox" ? "true" : value);
                 if (inputType == "checkbox" && property.Model is true) field.MergeAttribute("checked", "checked");
                 if (inputType == "number") field.MergeAttribute("step", "any");
                 if (attributes.OfType<ReadOnlyInputAttribute>().Any()) field.MergeAttribute("readonly", "readonly");

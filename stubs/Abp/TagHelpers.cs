@@ -16,10 +16,8 @@ namespace Volo.Abp.AspNetCore.Mvc.UI.Bootstrap.TagHelpers.Modal
     [Flags]
     public enum AbpModalButtons
     {
-        None = 0,
         Save = 1,
-        Cancel = 2,
-        Close = 4
+        Cancel = 2
     }
 
     [HtmlTargetElement("abp-modal")]
@@ -55,7 +53,6 @@ namespace Volo.Abp.AspNetCore.Mvc.UI.Bootstrap.TagHelpers.Modal
         {
             output.TagName = "footer";
             if (Buttons.HasFlag(AbpModalButtons.Cancel)) output.PostContent.AppendHtml("<button type=\"button\" data-modal-close>取消</button>");
-            if (Buttons.HasFlag(AbpModalButtons.Close)) output.PostContent.AppendHtml("<button type=\"button\" data-modal-close>关闭</button>");
             if (Buttons.HasFlag(AbpModalButtons.Save)) output.PostContent.AppendHtml("<button type=\"submit\">保存</button>");
         }
     }

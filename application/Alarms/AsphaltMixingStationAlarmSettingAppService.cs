@@ -25,25 +25,11 @@ public interface IAsphaltMixingStationAlarmSettingAppService
 }
 
 public class AsphaltMixingStationAlarmSettingAppService(AsphaltMixingStationDbContext db, IMapper mapper)
-    : IAsphaltMixingStationAlarmSettingAppService, ITransientDependency
+    : AsphaltMixingStationCrudAppService<AsphaltMixingStationAlarmSetting, AsphaltMixingStationAlarmSettingDto, CreateUpdateAsphaltMixingStationAlarmSettingDto>(db, mapper),
+        IAsphaltMixingStationAlarmSettingAppService, ITransientDependency
 {
-    public async Task<AsphaltMixingStationAlarmSettingDto> GetAsync(Guid id) =>
-        mapper.Map<AsphaltMixingStationAlarmSettingDto>(await db.AlarmSettings.FindAsync(id));
-
     public async Task<PagedResultDto<AsphaltMixingStationAlarmSettingDto>> GetListAsync(PagedAndSortedResultRequestDto input) => new()
     {
-        Items = mapper.Map<List<AsphaltMixingStationAlarmSettingDto>>(await db.AlarmSettings.OrderBy(a => a.Name).Take(input.MaxResultCount).ToListAsync())
+        Items = Mapper.Map<List<AsphaltMixingStationAlarmSettingDto>>(await Db.AlarmSettings.OrderBy(a => a.Name).Take(input.MaxResultCount).ToListAsync())
     };
-
-    public async Task CreateAsync(CreateUpdateAsphaltMixingStationAlarmSettingDto input)
-    {
-        db.AlarmSettings.Add(mapper.Map<AsphaltMixingStationAlarmSetting>(input));
-        await db.SaveChangesAsync();
-    }
-
-    public async Task UpdateAsync(Guid id, CreateUpdateAsphaltMixingStationAlarmSettingDto input)
-    {
-        mapper.Map(input, await db.AlarmSettings.FindAsync(id));
-        await db.SaveChangesAsync();
-    }
 }

@@ -42,58 +42,33 @@ public interface IAsphaltMixingStationClientRecipeAppService
 }
 
 public class AsphaltMixingStationClientAppService(AsphaltMixingStationDbContext db, IMapper mapper)
-    : IAsphaltMixingStationClientAppService, ITransientDependency
+    : AsphaltMixingStationCrudAppService<AsphaltMixingStationClient, AsphaltMixingStationClientDto, CreateUpdateAsphaltMixingStationClientDto>(db, mapper),
+        IAsphaltMixingStationClientAppService, ITransientDependency
 {
-    public async Task<AsphaltMixingStationClientDto> GetAsync(Guid id) =>
-        mapper.Map<AsphaltMixingStationClientDto>(await db.Clients.FindAsync(id));
-
     /// <summary>The first MaxResultCount units by name.</summary>
     public async Task<PagedResultDto<AsphaltMixingStationClientDto>> GetListAsync(PagedAndSortedResultRequestDto input) => new()
     {
-        Items = mapper.Map<List<AsphaltMixingStationClientDto>>(await db.Clients.OrderBy(c => c.Name).Take(input.MaxResultCount).ToListAsync())
+        Items = Mapper.Map<List<AsphaltMixingStationClientDto>>(await Db.Clients.OrderBy(c => c.Name).Take(input.MaxResultCount).ToListAsync())
     };
-
-    public async Task CreateAsync(CreateUpdateAsphaltMixingStationClientDto input)
-    {
-        db.Clients.Add(mapper.Map<AsphaltMixingStationClient>(input));
-        await db.SaveChangesAsync();
-    }
-
-    public async Task UpdateAsync(Guid id, CreateUpdateAsphaltMixingStationClientDto input)
-    {
-        mapper.Map(input, await db.Clients.FindAsync(id));
-        await db.SaveChangesAsync();
-    }
 }
 
 public class AsphaltMixingStationClientRecipeAppService(AsphaltMixingStationDbContext db, IMapper mapper)
-    : IAsphaltMixingStationClientRecipeAppService, ITransientDependency
+    : AsphaltMixingStationCrudAppService<AsphaltMixingStationClientRecipe, AsphaltMixingStationClientRecipeDto, CreateUpdateAsphaltMixingStationClientRecipeDto>(db, mapper),
+        IAsphaltMixingStationClientRecipeAppService, ITransientDependency
 {
-    public async Task<AsphaltMixingStationClientRecipeDto> GetAsync(Guid id) =>
-        (await ListAsync(db.Recipes.Where(r => r.Id == id))).Single();
+    public override async Task<AsphaltMixingStationClientRecipeDto> GetAsync(Guid id) =>
+        (await ListAsync(Db.Recipes.Where(r => r.Id == id))).Single();
 
     public Task<List<AsphaltMixingStationClientRecipeDto>> GetListAsync(Guid clientId) =>
-        ListAsync(db.Recipes.Where(r => r.ClientId == clientId));
-
-    public async Task CreateAsync(CreateUpdateAsphaltMixingStationClientRecipeDto input)
-    {
-        db.Recipes.Add(mapper.Map<AsphaltMixingStationClientRecipe>(input));
-        await db.SaveChangesAsync();
-    }
-
-    public async Task UpdateAsync(Guid id, CreateUpdateAsphaltMixingStationClientRecipeDto input)
-    {
-        mapper.Map(input, await db.Recipes.FindAsync(id));
-        await db.SaveChangesAsync();
-    }
+        ListAsync(Db.Recipes.Where(r => r.ClientId == clientId));
 
     /// <summary>Each recipe with its unit's name.</summary>
     private async Task<List<AsphaltMixingStationClientRecipeDto>> ListAsync(IQueryable<AsphaltMixingStationClientRecipe> recipes)
     {
         var rows = await (from recipe in recipes
-                          join client in db.Clients on recipe.ClientId equals client.Id
+                          join client in Db.Clients on recipe.ClientId equals client.Id
                           orderby recipe.Recipe
                           select new { recipe, client.Name }).ToListAsync();
-        return rows.Select(row => mapper.Map(row.recipe, new AsphaltMixingStationClientRecipeDto { ClientName = row.Name })).ToList();
+        return rows.Select(row => Mapper.Map(row.recipe, new AsphaltMixingStationClientRecipeDto { ClientName = row.Name })).ToList();
     }
 }

@@ -78,7 +78,7 @@ public class AsphaltMixingStationRecordAppService(AsphaltMixingStationDbContext 
     public async Task RefreshAlarmStateAsync(Guid clientId)
     {
         var client = await db.Clients.FindAsync(clientId);
-        var setting = await db.AlarmSettings.FindAsync(client.AlarmSettingId ?? Guid.Empty);
+        var setting = client.AlarmSettingId == null ? null : await db.AlarmSettings.FindAsync(client.AlarmSettingId);
         foreach (var record in await db.Records.Where(r => r.ClientId == clientId).ToListAsync())
         {
             record.IsAlarm = setting != null

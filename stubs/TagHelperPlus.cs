@@ -1,5 +1,5 @@
-// Stand-ins for the EasyAbp.Abp.TagHelperPlus and Bangle.Abp.TagHelperPlus libraries, which no registry here
-// serves: the modules, and the selector attribute that abp-form-content renders as a select filled by script.
+// Stand-in for the EasyAbp.Abp.TagHelperPlus library, which no registry here serves: the
+// module, and the selector attribute that abp-form-content renders as a select filled by script.
 using Volo.Abp.Modularity;
 
 namespace EasyAbp.Abp.TagHelperPlus
@@ -18,12 +18,5 @@ namespace EasyAbp.Abp.TagHelperPlus.EasySelector
         public string GetListedDataSourceUrl { get; } = getListedDataSourceUrl;
 
         public string GetSingleDataSourceUrl { get; } = getSingleDataSourceUrl;
-    }
-}
-
-namespace Bangle.Abp.TagHelperPlus
-{
-    public class BangleAbpTagHelperPlusModule : AbpModule
-    {
     }
 }

@@ -1,5 +1,4 @@
 using EasyAbp.Abp.TagHelperPlus;
-using Bangle.Abp.TagHelperPlus;
 using Zalvotia.Abp.AspNetCore.Mvc.UI.Packages;
 using Zalvotia.Abp.AspNetCore.Mvc.Ui.Theme.Web;
 using Zalvotia.Ics.AsphaltMixingStation.Localization;
@@ -29,7 +28,6 @@ namespace Zalvotia.Ics.AsphaltMixingStation.Web;
 [DependsOn(typeof(ZalvotiaAbpAspNetCoreMvcUiThemeWebModule))]
 [DependsOn(typeof(ZalvotiaIcsThemeHomeModule))]
 [DependsOn(typeof(AbpTagHelperPlusModule))]
-[DependsOn(typeof(BangleAbpTagHelperPlusModule))]
 [DependsOn(typeof(AsphaltMixingStationWebSharedModule))]
 [DependsOn(typeof(ZalvotiaAbpAspNetCoreMvcUiPackagesModule))]
 [DependsOn(typeof(MessageCenterWebModule))]

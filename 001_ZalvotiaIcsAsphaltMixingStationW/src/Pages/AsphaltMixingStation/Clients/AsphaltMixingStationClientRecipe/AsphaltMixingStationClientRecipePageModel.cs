@@ -31,6 +31,5 @@ public class AsphaltMixingStationClientRecipePageModel : AsphaltMixingStationPag
 
         // A ClientId that is missing or unknown makes this lookup fail, and no page is rendered.
         ClientDto = await service.GetAsync(ClientId);
-        await Task.CompletedTask;
     }
 }

@@ -33,12 +33,10 @@ public partial class DetailModalModel : AsphaltMixingStationPageModel
     /// </summary>
     public virtual async Task OnGetAsync()
     {
-        var hm = await _service.GetAsync(Id).ConfigureAwait(false);
-        RecordData = hm;
+        RecordData = await _service.GetAsync(Id).ConfigureAwait(false);
         // Must follow the record lookup, since the unit's id comes from the loaded record.
         AsphaltMixingStation = await _asphaltMixingStationAppService.GetAsync(RecordData.ClientId);
-        var result = await _detailService.GetAllListAsync(Id).ConfigureAwait(false);
-        DetailList = result;
+        DetailList = await _detailService.GetAllListAsync(Id).ConfigureAwait(false);
     }
 
     /// <summary>
